@@ -132,12 +132,12 @@ namespace Alarm_v3
         public virtual string Text
         {
             get { return _text; }
-            set { _text = value; }
+            set { _text = value; Invalidate(); } // Mono repaints no grandchildren on the form's Refresh
         }
         public virtual string HotkeyText
         {
             get { return _hotkeyText; }
-            set { _hotkeyText = value; }
+            set { _hotkeyText = value; Invalidate(); }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

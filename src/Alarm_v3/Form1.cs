@@ -312,6 +312,7 @@ namespace Alarm_v3
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall) return; // raised again by the Application.Exit below
             sound.StopSong();
             sound.Dispose();
             SettingsIO.message = ed_message.Text;
