@@ -6,7 +6,6 @@ namespace Alarm_v3
 {
     public class AlarmForm : Form
     {
-        private System.ComponentModel.IContainer components;
         private SmoothText lbl_hours;
         private SmoothText lbl_minutes;
         private SmoothTextBoxPadding ed_hours;
@@ -93,15 +92,6 @@ namespace Alarm_v3
                 this.DialogResult = DialogResult.Cancel;
                 this.Close();
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

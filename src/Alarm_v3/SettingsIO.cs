@@ -20,10 +20,11 @@ namespace Alarm_v3
         // Reads settings.ini (one name=value line a setting); a missing file or value keeps the default.
         public static void ConfigLoad()
         {
+            string path = FilePath;
             Dictionary<string, string> values = new Dictionary<string, string>();
-            if (File.Exists(FilePath))
+            if (File.Exists(path))
             {
-                foreach (string line in File.ReadAllLines(FilePath))
+                foreach (string line in File.ReadAllLines(path))
                 {
                     int i = line.IndexOf('=');
                     if (i > 0) values[line.Substring(0, i)] = line.Substring(i + 1);
@@ -47,8 +48,9 @@ namespace Alarm_v3
 
         public static void ConfigSave()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-            File.WriteAllLines(FilePath, new string[] {
+            string path = FilePath;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllLines(path, new string[] {
                 "sound=" + sound, "beep=" + beep, "loop=" + loop, "playxtimes=" + playxtimes,
                 "playxtimes_count=" + playxtimes_count.ToString(CultureInfo.InvariantCulture),
                 "volume=" + volume.ToString(CultureInfo.InvariantCulture),
