@@ -17,6 +17,7 @@ namespace Alarm_v3
         AudioFileReader audioFile;
         string songPath;
         public bool songEnded = false;
+        bool songStopped = false;
         int songPlayCount = 0;
         public SoundPlayer()
         {
@@ -40,7 +41,7 @@ namespace Alarm_v3
         }
         public virtual void OnSongEnd(object sender, StoppedEventArgs args)
         {
-            if (outputDevice != null && audioFile != null)
+            if (outputDevice != null && audioFile != null && !songStopped)
             {
                 StopSong();
 
@@ -62,6 +63,10 @@ namespace Alarm_v3
                 {
                     PlaySong();
                 }
+                else if (!SettingsIO.playxtimes)
+                {
+                    songEnded = true;
+                }
 
                 
             }       
@@ -70,6 +75,7 @@ namespace Alarm_v3
         public virtual void PlaySong()
         {
             songEnded = false;
+            songStopped = false;
             audioFile.Volume = Convert.ToSingle(SettingsIO.volume / 100.0); ;
             audioFile.Position = 0;
             try
@@ -85,6 +91,7 @@ namespace Alarm_v3
         {
             if(outputDevice != null && audioFile != null)
             {
+                songStopped = true; // its stopped event then ends the song without playing it again
                 outputDevice?.Stop();
             }
             

@@ -18,6 +18,7 @@ namespace Alarm_v3
         private SoundPlayer sound = new SoundPlayer();
         private System.Threading.Timer timerBeep;
         private int beepPlayCount;
+        private long lastCheckSecond;
         private AlarmForm frm;
 
         public Form1()
@@ -165,8 +166,9 @@ namespace Alarm_v3
                 {
                     if (hook != null)
                     {
-                        hook = new KeyboardHook();
+                        hook.Dispose();
                     }
+                    hook = new KeyboardHook();
                     hook.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
                     hook.RegisterHotKey(Alarm_v3.ModifierKeys.Alt | Alarm_v3.ModifierKeys.Control, (System.Windows.Forms.Keys)SettingsIO.hk_alarmoff);
                     hook.RegisterHotKey(Alarm_v3.ModifierKeys.Alt | Alarm_v3.ModifierKeys.Control, (System.Windows.Forms.Keys)SettingsIO.hk_restoretray);
@@ -182,7 +184,12 @@ namespace Alarm_v3
             int h = d.Hour;
             int m = d.Minute;
             int s = d.Second;
-            if (Alarm.mode == 1 && h == Alarm.aa_h && m == Alarm.aa_m && s == Alarm.aa_s)
+            // a late tick may skip the alarm second: it is due when it came since the previous check
+            long second = d.ToUniversalTime().Ticks / TimeSpan.TicksPerSecond;
+            int sinceAlarm = (h * 3600 + m * 60 + s - (Alarm.aa_h * 3600 + Alarm.aa_m * 60 + Alarm.aa_s) + 86400) % 86400;
+            bool due = sinceAlarm < Math.Max(1, second - lastCheckSecond);
+            lastCheckSecond = second;
+            if (Alarm.mode == 1 && due)
             {
                 Alarm.mode = 2;
                 refreshTimerText_();
@@ -557,6 +564,7 @@ namespace Alarm_v3
                 frm.ShowDialog();
                 try
                 {
+                    hook.Dispose(); // a retry may have made another hook while the dialog was open
                     hook = new KeyboardHook();
                     hook.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
                     hook.RegisterHotKey(Alarm_v3.ModifierKeys.Alt | Alarm_v3.ModifierKeys.Control, (System.Windows.Forms.Keys)SettingsIO.hk_alarmoff);

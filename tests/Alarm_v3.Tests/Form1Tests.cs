@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using NAudio.Wave;
 using Xunit;
 
 namespace Alarm_v3.Tests
@@ -43,18 +45,43 @@ namespace Alarm_v3.Tests
             Ui.Key(form, key);
         }
 
+        // Sets the alarm to the given second, as the dialog does.
+        static void SetAlarmSecond(DateTime at)
+        {
+            Alarm.mode = 1;
+            Alarm.aa_h = at.Hour;
+            Alarm.aa_m = at.Minute;
+            Alarm.aa_s = at.Second;
+        }
+
+        // The clock's check, as each tick of the timer runs it.
+        void Tick()
+        {
+            form.GetType().GetMethod("refreshTimerText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+        }
+
         // Brings the running clock to the alarm second.
         void GoOff()
         {
             do
             {
-                DateTime now = DateTime.Now;
-                Alarm.mode = 1;
-                Alarm.aa_h = now.Hour;
-                Alarm.aa_m = now.Minute;
-                Alarm.aa_s = now.Second;
-                form.GetType().GetMethod("refreshTimerText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+                SetAlarmSecond(DateTime.Now);
+                Tick();
             } while (Alarm.mode != 2);
+        }
+
+        // A PCM .wav of the given number of samples at a quarter of full scale.
+        static string WriteTone(int samples)
+        {
+            string wav = Path.Combine(Ui.Dir, "tone.wav");
+            using (BinaryWriter w = new BinaryWriter(File.Create(wav)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + samples * 2); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(samples * 2);
+                for (int i = 0; i < samples; i++) w.Write((short)16384);
+            }
+            return wav;
         }
 
         bool Hidden() { return form.WindowState == FormWindowState.Minimized && !form.Visible; }
@@ -113,14 +140,7 @@ namespace Alarm_v3.Tests
         public void AlarmPlaysTheSoundFileTheSetNumberOfTimesThenStops()
         {
             const int samples = 800;
-            string wav = Path.Combine(Ui.Dir, "tone.wav"), played = Path.Combine(Ui.Dir, "played.raw");
-            using (BinaryWriter w = new BinaryWriter(File.Create(wav)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + samples * 2); w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(samples * 2);
-                for (int i = 0; i < samples; i++) w.Write((short)16384);
-            }
+            string wav = WriteTone(samples), played = Path.Combine(Ui.Dir, "played.raw");
             File.Delete(played);
             Environment.SetEnvironmentVariable("WAVEOUT_FILE", played);
             SettingsIO.sound = true; SettingsIO.beep = false; SettingsIO.soundpath = wav;
@@ -135,6 +155,35 @@ namespace Alarm_v3.Tests
             Assert.True(buffered >= samples);
             float[] once = Enumerable.Repeat(0.25f, samples).Concat(Enumerable.Repeat(0f, buffered - samples)).ToArray();
             Assert.Equal(once.Concat(once), output);
+
+            SettingsIO.playxtimes = false; // neither loop nor play x times: it plays once, then the alarm stops
+            GoOff();
+            Assert.True(Ui.Pump(() => Alarm.mode == 0, 10000));
+        }
+
+        [Fact]
+        public void StoppingALoopingSongDoesNotPlayItAgain()
+        {
+            SettingsIO.loop = true;
+            SoundPlayer sound = Ui.Get<SoundPlayer>(form, "sound");
+            sound.LoadSong(WriteTone(800));
+            sound.PlaySong();
+            sound.StopSong();
+
+            WaveOutEvent device = Ui.Get<WaveOutEvent>(sound, "outputDevice");
+            Assert.False(Ui.Pump(() => device.PlaybackState == PlaybackState.Playing, 1000));
+            sound.Dispose();
+        }
+
+        [Fact]
+        public void AlarmGoesOffWhenNoTickFallsInItsSecond()
+        {
+            DateTime now = DateTime.Now;
+            SetAlarmSecond(now.AddSeconds(1));
+            Tick();
+            Thread.Sleep(2000 - now.Millisecond); // the program is busy through the whole alarm second
+            Assert.True(Ui.Pump(() => Alarm.mode == 2, 3000));
+            Ui.Key(form, Keys.F3);
         }
 
         [Fact]
@@ -197,6 +246,32 @@ namespace Alarm_v3.Tests
             Assert.False(SettingsIO.beep);
             Assert.Equal(70, SettingsIO.volume);
             Assert.False(Ui.Get<bool>(form, "hookFailed"));
+        }
+
+        [Fact]
+        public void AHotkeyTakenElsewhereIsRegisteredOnceItIsFree()
+        {
+            KeyboardHook other = new KeyboardHook();
+            Ui.OnDialog<SettingsForm>(form, dialog =>
+            {
+                other.RegisterHotKey(ModifierKeys.Alt | ModifierKeys.Control, Keys.A);
+                dialog.Close();
+            });
+            Ui.Click(Control<SmoothButton>("bt_settings"));
+            Assert.True(Ui.Get<bool>(form, "hookFailed"));
+            KeyboardHook failed = Control<KeyboardHook>("hook");
+            Assert.True(Ui.Pump(() => Control<KeyboardHook>("hook") != failed)); // the clock retries while it is taken
+
+            Ui.OnDialog<SettingsForm>(form, dialog => // freed while the settings are open: the clock's retry takes it meanwhile
+            {
+                other.Dispose();
+                Ui.Pump(() => !Ui.Get<bool>(form, "hookFailed"), 3000);
+                dialog.Close();
+            });
+            Ui.Click(Control<SmoothButton>("bt_settings"));
+            Assert.True(Ui.Pump(() => !Ui.Get<bool>(form, "hookFailed"), 3000));
+            Ui.PostHotkey(Control<KeyboardHook>("hook"), Keys.A);
+            Assert.True(Ui.Pump(Hidden));
         }
 
         [Fact]
