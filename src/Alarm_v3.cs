@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Media;
 using NAudio;
@@ -76,7 +75,7 @@ namespace Alarm_v3
         {
             songEnded = false;
             songStopped = false;
-            audioFile.Volume = Convert.ToSingle(SettingsIO.volume / 100.0); ;
+            audioFile.Volume = Convert.ToSingle(SettingsIO.volume / 100.0);
             audioFile.Position = 0;
             try
             {
@@ -383,15 +382,6 @@ namespace Alarm_v3
             base.OnKeyPress(e);
             if (NumOnly_ && !ReadOnly_)
             {
-                NumberFormatInfo numberFormatInfo = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
-                string decimalSeparator = numberFormatInfo.NumberDecimalSeparator;
-                string groupSeparator = numberFormatInfo.NumberGroupSeparator;
-                string negativeSign = numberFormatInfo.NegativeSign;
-                KeysConverter keysConverter = new KeysConverter();
-                string decimalSeparatorKeyCharacter = keysConverter.ConvertToString(Keys.Control)[0].ToString();
-
-                string keyInput = e.KeyChar.ToString();
-
                 if (Char.IsDigit(e.KeyChar))
                 {
                     // Digits are OK
@@ -522,12 +512,6 @@ namespace Alarm_v3
 
             e.Graphics.DrawString(Text_, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
 
-
-            Color topColor;
-            if (_mouseHover || _mouseDown || Checked)
-                topColor = HoverColor;
-            else topColor = ColorTranslator.FromHtml("#F0F0F0");
-
             base.OnPaint(e);
         }
     }
@@ -637,12 +621,6 @@ namespace Alarm_v3
             var sb = new SolidBrush(this.ForeColor);
 
             e.Graphics.DrawString(Text_, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
-
-
-            Color topColor;
-            if (_mouseHover || _mouseDown || Checked)
-                topColor = HoverColor;
-            else topColor = ColorTranslator.FromHtml("#F0F0F0");
 
             base.OnPaint(e);
         }
