@@ -24,6 +24,7 @@ namespace Alarm_v3
         }
         public virtual void LoadSong(string location)
         {
+            if (location != songPath) Dispose(); // another song gets its own reader and device
             songPath = location;
             songPlayCount = 1;
 
@@ -84,6 +85,7 @@ namespace Alarm_v3
             catch
             {
                 StopSong();
+                songEnded = true; // a song that can't start has ended
             }
         }
         public virtual void StopSong()
@@ -97,11 +99,11 @@ namespace Alarm_v3
         }
         public virtual void Dispose()
         {
-            if(outputDevice != null && audioFile != null)
+            if(outputDevice != null || audioFile != null)
             {
-                outputDevice.Dispose();
+                outputDevice?.Dispose();
                 outputDevice = null;
-                audioFile.Dispose();
+                audioFile?.Dispose();
                 audioFile = null;
             }
         }
@@ -221,6 +223,7 @@ namespace Alarm_v3
                 var s = pe.Graphics.MeasureString(HotkeyText, f);
                 pe.Graphics.DrawString(s.Width > ClientSize.Width - 20 ? "..." : HotkeyText, f, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2 + 7), stHH);
                 pe.Graphics.DrawString(Text, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2 + 10), stHV);
+                f.Dispose();
             }
             else
             {
@@ -230,8 +233,9 @@ namespace Alarm_v3
                 if (_mouseHover || _mouseDown)
                     topColor = HoverColor;
                 else topColor = ColorTranslator.FromHtml("#f0f0f0");
-                pe.Graphics.DrawLine(new Pen(topColor), 0, 0, ClientRectangle.Width - 1, 0);
+                using (Pen pen = new Pen(topColor)) pe.Graphics.DrawLine(pen, 0, 0, ClientRectangle.Width - 1, 0);
             }
+            sb.Dispose(); st.Dispose(); stHV.Dispose(); stHH.Dispose();
             base.OnPaint(pe);
         }
 
@@ -284,16 +288,18 @@ namespace Alarm_v3
                 stHH.Alignment = StringAlignment.Center;
                 stHH.LineAlignment = StringAlignment.Near;
 
+                var sb = new SolidBrush(ForeColor);
                 if (Alarm.mode == 0)
                 {
-                    e.Graphics.DrawString(Text1, Font, new SolidBrush(ForeColor), new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
+                    e.Graphics.DrawString(Text1, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
                 }
                 else
                 {
-                    e.Graphics.DrawString(Text1, Font, new SolidBrush(ForeColor), new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2 - 10), stHV);
-                    e.Graphics.DrawString(Text2, new Font("Microsoft Sans Serif", 9), new SolidBrush(ForeColor), new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
-                    e.Graphics.DrawString(Text3, Font, new SolidBrush(ForeColor), new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2 + 10), stHH);
+                    e.Graphics.DrawString(Text1, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2 - 10), stHV);
+                    using (Font f = new Font("Microsoft Sans Serif", 9)) e.Graphics.DrawString(Text2, f, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
+                    e.Graphics.DrawString(Text3, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2 + 10), stHH);
                 }
+                sb.Dispose(); st.Dispose(); stHV.Dispose(); stHH.Dispose();
                 base.OnPaint(e);
             }
             catch
@@ -341,7 +347,7 @@ namespace Alarm_v3
         public virtual string Text_
         {
             get => _text;
-            set => _text = value;
+            set { _text = value; tb.Text = value; }
         }
         public virtual bool NumOnly_
         {
@@ -410,7 +416,7 @@ namespace Alarm_v3
             tb.Left = padH;
             tb.Size = new Size(ClientRectangle.Width - padH * 2, tb.Height);
 
-            e.Graphics.DrawRectangle(new Pen(ColorTranslator.FromHtml("#f0f0f0")), new Rectangle(0, 0, ClientRectangle.Width - 1, ClientRectangle.Height - 1));
+            using (Pen pen = new Pen(ColorTranslator.FromHtml("#f0f0f0"))) e.Graphics.DrawRectangle(pen, new Rectangle(0, 0, ClientRectangle.Width - 1, ClientRectangle.Height - 1));
 
             base.OnPaint(e);
         }
@@ -511,6 +517,7 @@ namespace Alarm_v3
             var sb = new SolidBrush(this.ForeColor);
 
             e.Graphics.DrawString(Text_, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
+            sb.Dispose(); st.Dispose();
 
             base.OnPaint(e);
         }
@@ -621,6 +628,7 @@ namespace Alarm_v3
             var sb = new SolidBrush(this.ForeColor);
 
             e.Graphics.DrawString(Text_, Font, sb, new Point(ClientRectangle.Width / 2, ClientRectangle.Height / 2), st);
+            sb.Dispose(); st.Dispose();
 
             base.OnPaint(e);
         }

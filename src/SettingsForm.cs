@@ -137,6 +137,7 @@ namespace Alarm_v3
                 rad_sound.Refresh();
                 rad_beep.Refresh();
             }
+            fd.Dispose();
         }
 
         private void bt_browsesound_OnChecked(object sender, CheckboxEventArgs e)
@@ -160,6 +161,7 @@ namespace Alarm_v3
                 chk_run.Checked = true;
                 chk_run.Refresh();
             }
+            fd.Dispose();
         }
 
         private void bt_browserun_OnChecked(object sender, CheckboxEventArgs e)

@@ -214,8 +214,15 @@ namespace Alarm_v3
             {
                 if (File.Exists(SettingsIO.soundpath))
                 {
-                    sound.LoadSong(SettingsIO.soundpath);
-                    sound.PlaySong();
+                    try
+                    {
+                        sound.LoadSong(SettingsIO.soundpath);
+                        sound.PlaySong();
+                    }
+                    catch
+                    {
+                        sound.songEnded = true; // a file that can't be read ends as a song that can't start
+                    }
                 }
             }
             else
@@ -492,8 +499,8 @@ namespace Alarm_v3
                 e.SuppressKeyPress = true;
             }
 
-            if (e.Modifiers == Keys.Control & e.Modifiers == Keys.Alt & (int)e.KeyCode == SettingsIO.hk_restoretray ||
-                e.Modifiers == Keys.Control & e.Modifiers == Keys.Alt & (int)e.KeyCode == SettingsIO.hk_alarmoff)
+            if (e.Modifiers == (Keys.Control | Keys.Alt) & (int)e.KeyCode == SettingsIO.hk_restoretray ||
+                e.Modifiers == (Keys.Control | Keys.Alt) & (int)e.KeyCode == SettingsIO.hk_alarmoff)
             {
                 e.SuppressKeyPress = true;
             }

@@ -159,6 +159,15 @@ namespace Alarm_v3.Tests
             SettingsIO.playxtimes = false; // neither loop nor play x times: it plays once, then the alarm stops
             GoOff();
             Assert.True(Ui.Pump(() => Alarm.mode == 0, 10000));
+
+            File.WriteAllText(wav, "not a sound"); // a file that can't be read ends the alarm, and frees the device
+            do
+            {
+                SetAlarmSecond(DateTime.Now);
+                Tick();
+            } while (Alarm.mode == 1);
+            Assert.Equal(0, Alarm.mode);
+            Assert.Null(Ui.Get<WaveOutEvent>(Control<SoundPlayer>("sound"), "outputDevice"));
         }
 
         [Fact]
@@ -172,6 +181,28 @@ namespace Alarm_v3.Tests
 
             WaveOutEvent device = Ui.Get<WaveOutEvent>(sound, "outputDevice");
             Assert.False(Ui.Pump(() => device.PlaybackState == PlaybackState.Playing, 1000));
+            sound.Dispose();
+        }
+
+        [Fact]
+        public void TheLastSongLoadedIsPlayedAndASongThatCannotStartHasEnded()
+        {
+            string played = Path.Combine(Ui.Dir, "played.raw"), second = Path.Combine(Ui.Dir, "second.wav");
+            File.Copy(WriteTone(1600), second, true);
+            File.Delete(played);
+            Environment.SetEnvironmentVariable("WAVEOUT_FILE", played);
+            SettingsIO.loop = false; SettingsIO.playxtimes = false;
+            SoundPlayer sound = new SoundPlayer();
+            sound.LoadSong(WriteTone(800));
+            sound.LoadSong(second);
+            sound.PlaySong();
+            Assert.True(Ui.Pump(() => sound.songEnded));
+            byte[] bytes = File.ReadAllBytes(played);
+            Assert.Equal(1600, Enumerable.Range(0, bytes.Length / 4).Count(i => BitConverter.ToSingle(bytes, i * 4) != 0));
+
+            Ui.Get<WaveOutEvent>(sound, "outputDevice").Dispose(); // the device fails: playback can't start
+            sound.PlaySong();
+            Assert.True(sound.songEnded);
             sound.Dispose();
         }
 
@@ -288,7 +319,7 @@ namespace Alarm_v3.Tests
         }
 
         [Fact]
-        public void CtrlBackspaceDeletesTheWordBeforeTheCursor()
+        public void CtrlBackspaceDeletesTheWordBeforeTheCursorAndAHotkeyIsNotTyped()
         {
             SmoothTextBox box = Control<SmoothTextBox>("ed_message");
             box.Text = "hello big world";
@@ -300,6 +331,10 @@ namespace Alarm_v3.Tests
             Assert.Equal(box.TextLength, box.SelectionLength);
             Ui.Key(box, Keys.Control | Keys.Back);
             Assert.Equal("", box.Text);
+
+            KeyEventArgs hotkey = new KeyEventArgs(Keys.Control | Keys.Alt | (Keys)SettingsIO.hk_alarmoff);
+            Ui.Raise(box, "OnKeyDown", hotkey);
+            Assert.True(hotkey.SuppressKeyPress);
         }
 
         [Fact]
