@@ -67,7 +67,7 @@ namespace Alarm_v3.Tests
             {
                 SetAlarmSecond(DateTime.Now);
                 Tick();
-            } while (Alarm.mode != 2);
+            } while (Alarm.mode == 1);
         }
 
         // A PCM .wav of the given number of samples at a quarter of full scale.
@@ -82,6 +82,13 @@ namespace Alarm_v3.Tests
                 for (int i = 0; i < samples; i++) w.Write((short)16384);
             }
             return wav;
+        }
+
+        // The 32-bit float samples that the wave output wrote to the file.
+        static float[] ReadPlayed(string played)
+        {
+            byte[] bytes = File.ReadAllBytes(played);
+            return Enumerable.Range(0, bytes.Length / 4).Select(i => BitConverter.ToSingle(bytes, i * 4)).ToArray();
         }
 
         bool Hidden() { return form.WindowState == FormWindowState.Minimized && !form.Visible; }
@@ -149,8 +156,7 @@ namespace Alarm_v3.Tests
             GoOff();
             Assert.True(Ui.Pump(() => Alarm.mode == 0, 10000));
 
-            byte[] bytes = File.ReadAllBytes(played);
-            float[] output = Enumerable.Range(0, bytes.Length / 4).Select(i => BitConverter.ToSingle(bytes, i * 4)).ToArray();
+            float[] output = ReadPlayed(played);
             int buffered = output.Length / 2;
             Assert.True(buffered >= samples);
             float[] once = Enumerable.Repeat(0.25f, samples).Concat(Enumerable.Repeat(0f, buffered - samples)).ToArray();
@@ -161,11 +167,7 @@ namespace Alarm_v3.Tests
             Assert.True(Ui.Pump(() => Alarm.mode == 0, 10000));
 
             File.WriteAllText(wav, "not a sound"); // a file that can't be read ends the alarm, and frees the device
-            do
-            {
-                SetAlarmSecond(DateTime.Now);
-                Tick();
-            } while (Alarm.mode == 1);
+            GoOff();
             Assert.Equal(0, Alarm.mode);
             Assert.Null(Ui.Get<WaveOutEvent>(Control<SoundPlayer>("sound"), "outputDevice"));
         }
@@ -197,8 +199,7 @@ namespace Alarm_v3.Tests
             sound.LoadSong(second);
             sound.PlaySong();
             Assert.True(Ui.Pump(() => sound.songEnded));
-            byte[] bytes = File.ReadAllBytes(played);
-            Assert.Equal(1600, Enumerable.Range(0, bytes.Length / 4).Count(i => BitConverter.ToSingle(bytes, i * 4) != 0));
+            Assert.Equal(1600, ReadPlayed(played).Count(v => v != 0));
 
             Ui.Get<WaveOutEvent>(sound, "outputDevice").Dispose(); // the device fails: playback can't start
             sound.PlaySong();
